@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Hides this object; nothing here shows it again afterwards.
+/// </summary>
+public class ComboTextPlusTwoScript : MonoBehaviour {
+    public void Kill()
+    {
+        gameObject.SetActive(false);
+    }
+}
