@@ -4,7 +4,7 @@ public class MeterRotatorScript : MonoBehaviour {
 
     public static MeterRotatorScript ptr;
 
-    [Tooltip("The meter's three bars, in the order they drop.")]
+    [Tooltip("The three bars, in the order they drop.")]
     public Transform[] bars = new Transform[3];
     [Tooltip("How far a bar drops.")]
     public float dropDistance = 1f;
