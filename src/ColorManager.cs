@@ -70,7 +70,6 @@ public class ColorManager : MonoBehaviour {
         // Color throws.
         Color targetTexture = (Color)colorMaps[targetBackground];
 
-        Color cameraColor = Camera.main.backgroundColor; 
         // Only the background is tested, so the emission stops wherever it has reached when the
         // background arrives.
         while (Camera.main.backgroundColor != targetBackground)
